@@ -26,7 +26,6 @@ namespace Artech.TemplateEngine
 
 
 
-	using Artech.Architecture.Common.Objects;
 	using Artech.Architecture.Language.Services;
 	using Artech.Genexus.Common.CodeGenerator;
 	using PuntoExe.Patterns.PXTools.Helper;
@@ -39,7 +38,6 @@ namespace Artech.TemplateEngine
 
 	using Artech.Architecture.Common.Collections;
 	using Artech.Packages.Patterns;
-	using Artech.Packages.Patterns.Objects;
 	using Artech.Packages.Patterns.Properties;
 	using Artech.UI.Framework;
 	using Artech.UI.Framework.WorkWindows;
